@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+////////////////////////////////////////////////////////////////////////////////
+// public enumerations
+////////////////////////////////////////////////////////////////////////////////
+
+
+public enum AN_PlusBtnSize {
+	/// <summary>
+	/// Numbered from zero; the type's default value is SIZE_SMALL.
+	/// </summary>
+	SIZE_SMALL = 0,
+	SIZE_MEDIUM = 1,
+	SIZE_TALL = 2,
+	SIZE_STANDARD = 3
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+
+                ////////////////////////////////////////////////////////////////////////////////
+                // public enumerations
+                ////////////////////////////////////////////////////////////////////////////////
+
+
+public enum GPGameRequestType {
+	/// <summary>
+	/// Starts at 1, so the default value 0 is neither gift nor wish.
+	/// </summary>
+	TYPE_GIFT = 1,
+	TYPE_WISH = 2
+}
