@@ -24,6 +24,7 @@ public class Events : MonoBehaviour {
 
 	private AdManager am;
 	private int coinsForExtraDown = 50;
+	private int coinsForReward = 10;
 
 	// Use this for initialization
 	void Start () {
@@ -168,6 +169,9 @@ public class Events : MonoBehaviour {
 
 	public void EarnReward()
 	{
+		player.coins += coinsForReward;
+		PlayerPrefs.SetInt("coins", player.coins);
+		PlayerPrefs.Save();
 	}
 
 	public void LeadersPressed()

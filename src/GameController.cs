@@ -121,8 +121,7 @@ public class GameController : MonoBehaviour {
 			// Loops until it finds an inactive row; if every row is active it never ends.
 			while(true)
 			{
-				// The int Range upper bound is exclusive, so the last pooled row is never picked.
-				int randomNum = UnityEngine.Random.Range(0, enemyRowPoolAmount - 1);
+				int randomNum = UnityEngine.Random.Range(0, enemyRowPoolAmount);
 				g = enemyRows[randomNum];
 
 				if(!g.activeSelf)
