@@ -47,13 +47,15 @@ public static class Program
 			if (events != null) {
 				typeof (Events).GetMethod (words [0]).Invoke (events, null);
 			}
-		} else if (words.Length == 2 && words [0] == "toggle" && int.TryParse (words [1], out scheme) && events != null) {
+		} else if (words.Length == 2 && words [0] == "toggle" && int.TryParse (words [1], out scheme)) {
 			// As a toggle group would: the chosen one on, the others off.
-			Toggle[] toggles = { events.t1, events.t2, events.t3, events.t4 };
-			for (int i = 0; i < toggles.Length; i++) {
-				toggles [i].isOn = i + 1 == scheme;
+			if (events != null) {
+				Toggle[] toggles = { events.t1, events.t2, events.t3, events.t4 };
+				for (int i = 0; i < toggles.Length; i++) {
+					toggles [i].isOn = i + 1 == scheme;
+				}
+				events.ToggleChange ();
 			}
-			events.ToggleChange ();
 		} else if (words.Length == 2 && words [0] == "key") {
 			Engine.Press (words [1]);
 		} else if (words.Length == 2 && words [0] == "wait" && float.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
