@@ -105,13 +105,9 @@ namespace UnityEngine
 		// True when the segment passes through a box on a layer of the mask.
 		public static bool Linecast (Vector3 start, Vector3 end, int layerMask)
 		{
-			foreach (GameObject g in Engine.objects) {
-				if (g.activeInHierarchy && (layerMask & 1 << g.layer) != 0) {
-					foreach (Component c in g.components) {
-						if (c is BoxCollider box && Crosses (box, start, end - start)) {
-							return true;
-						}
-					}
+			foreach (BoxCollider box in Engine.Boxes ()) {
+				if ((layerMask & 1 << box.gameObject.layer) != 0 && Crosses (box, start, end - start)) {
+					return true;
 				}
 			}
 			return false;
