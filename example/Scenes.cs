@@ -44,7 +44,7 @@ public static class Scenes
 		GameObject p = Make ("Player", null, 0, 0.1f, 0);
 		p.tag = "Player";
 		p.AddComponent<Rigidbody> ();
-		Box (p, 0, 1, 0, 1, 2, 1, false);
+		Box (p, 1, 1, 2, 1, false);
 		Player player = p.AddComponent<Player> ();
 		player.anim = p.AddComponent<Animator> ();
 		player.groundCaster = Make ("GroundCaster", p, 0, -0.2f, 0);
@@ -111,7 +111,7 @@ public static class Scenes
 			GameObject d = Make ("Defender", row, (i - (defenders - 1) / 2f) * 4, 0, 0);
 			d.tag = "Defender";
 			d.AddComponent<Animator> ();
-			Box (d, 0, 1, 0, 1, 2, 1, true);
+			Box (d, 1, 1, 2, 1, true);
 			Make ("Body", d).AddComponent<SkinnedMeshRenderer> ();
 			GameObject ragdoll = Make ("Ragdoll", d);
 			ragdoll.AddComponent<RagdollDefender> ();
@@ -125,7 +125,7 @@ public static class Scenes
 	{
 		GameObject item = Make (name, null);
 		item.tag = tag;
-		Box (item, 0, 0, 0, 1, 1, 1, true);
+		Box (item, 0, 1, 1, 1, true);
 		return Engine.Prefab (item);
 	}
 
@@ -141,20 +141,20 @@ public static class Scenes
 		}
 		GameObject ground = Make ("Ground", tile);
 		ground.layer = LayerMask.NameToLayer ("Ground");
-		Box (ground, 0, -0.4f, 0, 16, 1, 10, false);
+		Box (ground, -0.4f, 16, 1, 10, false);
 		for (int side = -1; side <= 1; side += 2) {
 			GameObject line = Make ("OOB", tile, 7 * side, 0, 0);
 			line.tag = "OOB";
-			Box (line, 0, 10, 0, 0.2f, 20, 10, true);
+			Box (line, 10, 0.2f, 20, 10, true);
 		}
 		for (int yard = 0; yard < 10; yard++) {
 			GameObject marker = Make ("YardMarker", tile, 0, 0, yard - 4.5f);
 			marker.tag = "YardMarker";
-			Box (marker, 0, 10, 0, 14, 20, 0.1f, true);
+			Box (marker, 10, 14, 20, 0.1f, true);
 		}
 		GameObject coin = Make ("Coin", tile, 0, 0.6f, 2);
 		coin.tag = "Coin";
-		Box (coin, 0, 0, 0, 1, 1, 1, true);
+		Box (coin, 0, 1, 1, 1, true);
 		return Engine.Prefab (tile).transform;
 	}
 
@@ -166,10 +166,10 @@ public static class Scenes
 		return g;
 	}
 
-	static void Box (GameObject g, float x, float y, float z, float width, float height, float length, bool trigger)
+	static void Box (GameObject g, float centreY, float width, float height, float length, bool trigger)
 	{
 		BoxCollider box = g.AddComponent<BoxCollider> ();
-		box.center = new Vector3 (x, y, z);
+		box.center = new Vector3 (0, centreY, 0);
 		box.size = new Vector3 (width, height, length);
 		box.isTrigger = trigger;
 	}
