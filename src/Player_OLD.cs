@@ -83,7 +83,7 @@ public class Player_OLD : MonoBehaviour
 		}
 
 
-		if (gameStart && thirdPersonAnimation.IsPlaying ("idle")) {
+		if (gameStart && !playerHit && thirdPersonAnimation.IsPlaying ("idle")) {
 			thirdPersonAnimation.CrossFade ("run");
 		}
 
