@@ -12,8 +12,8 @@ public class Defender : MonoBehaviour {
 	public Rigidbody hips;
 
 	private bool goingLeft = true;
-	private Transform orig;
-	private Transform hipsOrig;
+	private Vector3 orig;
+	private Vector3 hipsOrig;
 	private GameController gc;
 
 	private float defenderSpeed;
@@ -32,13 +32,13 @@ public class Defender : MonoBehaviour {
 		anim = GetComponent<Animator>();
 		defenderRenderer = GetComponentInChildren<SkinnedMeshRenderer>();
 		defenderRagdoll = GetComponentInChildren<RagdollDefender>();
-		// orig and hipsOrig are Transform references, not saved positions, so they follow the
-		// ragdoll as it moves.
-		orig = defenderRagdoll.transform;
+		// orig and hipsOrig are the ragdoll's and the hips' starting local positions, restored
+		// after a hit.
+		orig = defenderRagdoll.transform.localPosition;
 		hips = defenderRagdoll.GetComponentInChildren<Rigidbody>();
-		hipsOrig = hips.transform;
+		hipsOrig = hips.transform.localPosition;
 		Debug.Log("hips..." + hips);
-		Debug.Log("hips pos " + hipsOrig.position);
+		Debug.Log("hips pos " + hipsOrig);
 		// The ragdoll stays hidden until a powered-up hit; only the skinned mesh shows while
 		// running.
 		defenderRagdoll.gameObject.SetActive(false);
@@ -127,12 +127,12 @@ public class Defender : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(waitTime);
 		Debug.Log("Resetting...");
-		defenderRagdoll.transform.position = orig.position;
+		defenderRagdoll.transform.localPosition = orig;
 
-		Debug.Log("orig pos: " + hipsOrig.position);
+		Debug.Log("orig pos: " + hipsOrig);
 		Debug.Log("old pos: " + hips.transform.position);
-		hips.transform.position = hipsOrig.position;
-		// The local offset (0, 1, 0) overrides the world position set just above.
+		hips.transform.localPosition = hipsOrig;
+		// The local offset (0, 1, 0) overrides the local position set just above.
 		hips.transform.localPosition = new Vector3(0, 1, 0);
 		Debug.Log("new pos: " + hips.transform.position);
 
