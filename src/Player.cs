@@ -213,7 +213,7 @@ public class Player : MonoBehaviour
 			// rotation.y is a quaternion component, not degrees: 0.4 is about 47 degrees. With
 			// both held, the turn is left.
 			if (leftButtonDown && transform.rotation.y > maxLeftRotation ||
-				rightButtonDown && transform.rotation.y < maxRightRotation) {
+				!leftButtonDown && rightButtonDown && transform.rotation.y < maxRightRotation) {
 
 				int moveDirection = leftButtonDown ? -1 : 1;
 
