@@ -9,7 +9,7 @@ public class LoadingScreen : MonoBehaviour {
 	/// Alpha moves 0.1 per frame, so the fade speed depends on frame rate.
 	/// </summary>
 	private float changeAlpha = -0.1f;
-	private float dealy = 3.5f;
+	private float delay = 3.5f;
 
 	void Awake () {
 	}
@@ -36,7 +36,7 @@ public class LoadingScreen : MonoBehaviour {
 
 	IEnumerator loadMainLevel(){
 		// Waits 3.5 seconds before loading "MainScene".
-		yield return new WaitForSeconds (dealy);
+		yield return new WaitForSeconds (delay);
 		Application.LoadLevel ("MainScene");
 	}
 }
