@@ -23,12 +23,12 @@ public class Player_OLD : MonoBehaviour
 	[Header ("Model Settings")]
 	private GameObject playerModel;
 
-	[HideInInspector]private
-	bool gameStart = false;
+	[HideInInspector]
+	private bool gameStart = false;
 
 
-	[HideInInspector]public
-	Text scoreText;
+	[HideInInspector]
+	public Text scoreText;
 
 
 	public bool moveLeft;
