@@ -311,10 +311,9 @@ public class Player : MonoBehaviour
 			PlayerPrefs.SetInt ("highscore", playerScore);
 			highScore = playerScore;
 
-			GameObject gcm = GameObject.FindGameObjectWithTag ("GameCenterManager");
-			IOSGameCenterManager ccd = gcm.GetComponent<IOSGameCenterManager> ();
+			IOSGameCenterManager gcm = GameObject.FindGameObjectWithTag ("GameCenterManager").GetComponent<IOSGameCenterManager> ();
 
-			if (ccd.playerAuthenticated) {
+			if (gcm.playerAuthenticated) {
 				string leaderBoardId = "YOUR_LEADERBOARD_ID";
 				GooglePlayManager.instance.SubmitScoreById (leaderBoardId, highScore);
 			}
