@@ -181,7 +181,7 @@ public class Player : MonoBehaviour
 			lastPlayerScoreUpdate = playerScore;
 		}
 
-		if (startButtonDown && !(gc.gameStart)) {
+		if (startButtonDown && !gc.gameStart) {
 			startButton.enabled = false;
 			Destroy (startButton.gameObject);
 			startButtonDown = false;

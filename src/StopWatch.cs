@@ -14,7 +14,7 @@ public class StopWatch : MonoBehaviour
 	{
 		if (other.CompareTag ("Player")) {
 			// Cuts current speed by a quarter, e.g. 8 to 6; destroyed so it applies once.
-			gameController.player.playerSpeed -= (gameController.player.playerSpeed) * .25f;
+			gameController.player.playerSpeed -= gameController.player.playerSpeed * .25f;
 			gameController.player.PlayStopWatchSound ();
 			Destroy (this.gameObject);
 		}
