@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
 	[Fact]
 	public void LoadingScreenSwingsTheLogoAndLoadsMainSceneAfterThreeAndAHalfSeconds ()
